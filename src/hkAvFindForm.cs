@@ -520,6 +520,7 @@ namespace LanroRen
                     hkUndoSystem.BeginGroup("Select Item in Find Results");
                     List<hkBaseNode> list = avTreeNode.GetParentList();
                     hkDataStore.Selection.SelectFromScratch(node, list);
+                    hkMessagePump.Send(this, "SelectionChange", null, null, null);
                     hkUndoSystem.EndGroup("Select Item in Find Results");
                 }
             }
