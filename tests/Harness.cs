@@ -106,7 +106,7 @@ namespace LanroRen
         /// </summary>
         public static void Key(Form form, string keys)
         {
-            XDoTool("windowactivate --sync " + form.Handle.ToInt64());
+            XDoTool("windowactivate " + form.Handle.ToInt64());
             XDoTool("key --clearmodifiers " + keys);
         }
 
@@ -115,7 +115,7 @@ namespace LanroRen
         /// </summary>
         public static void Click(Control control, Point point)
         {
-            XDoTool("windowactivate --sync " + control.FindForm().Handle.ToInt64());
+            XDoTool("windowactivate " + control.FindForm().Handle.ToInt64());
             Point screen = control.PointToScreen(point);
             XDoTool("mousemove --sync " + screen.X + " " + screen.Y + " click 1");
         }
