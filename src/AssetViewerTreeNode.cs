@@ -64,11 +64,12 @@ namespace LanroRen
         }
 
         /// <summary>
-        /// The name with the signifier, if any; a folder node's whole text.
+        /// The name with the signifier, if any; the whole text of a folder node, or of a node whose
+        /// first reference is null.
         /// </summary>
         public string GetNodeTextWithoutDescription()
         {
-            if (refMaker == null)
+            if ((refMaker == null) || (refMaker.QuickDeref(0) == null))
                 return Text;
             return refMaker.QuickDeref(0).Name + (m_multiRef ? MultiRefSignifier : "");
         }

@@ -95,7 +95,7 @@ namespace LanroRen
             LastClickNode = e.Node as AssetViewerTreeNode;
             for (AssetViewerTreeNode node = LastClickNode; node != null; node = node.Parent as AssetViewerTreeNode)
             {
-                if ((node.refMaker != null) && (node.refMaker.QuickDeref(0).ClassTypeString == "Character"))
+                if ((node.refMaker != null) && (node.refMaker.QuickDeref(0) != null) && (node.refMaker.QuickDeref(0).ClassTypeString == "Character"))
                 {
                     CurrentCharacter = node;
                     break;

@@ -286,7 +286,7 @@ namespace LanroRen
 
                         // Notes follow the same rule: with the option on, a node passes only if
                         // its notes pop up automatically; with it off, every node passes.
-                        bool isNode = nodesWithNotesCheckBox.Checked && node.NotesPopUpAutomatically;
+                        bool isNode = nodesWithNotesCheckBox.Checked && (node != null) && node.NotesPopUpAutomatically;
 
                         // The node's class type string must be one of the Tag strings of the
                         // checked type nodes.

@@ -241,6 +241,10 @@ namespace LanroRen
             Tick(form, "invalidNodesOnlyCheckBox", false);
             Tick(form, "nodesWithNotesCheckBox", true);
             Equal("Run", FindAll(form, "*"), "active notes only");
+            AssetViewerTreeNode gone = Viewer.AddItem(Node("Run"), new hkBaseNode("RunGone", "State"));
+            gone.refMaker.ClearRefs();
+            gone.refMaker.AddRef(null);
+            Equal("Run", FindAll(form, "run"), "active notes only, past an item whose reference is null");
         }
 
         public static void Job9_IncludePropertiesFindsAParameterAndFindNextNamesIt()
