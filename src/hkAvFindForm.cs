@@ -247,6 +247,9 @@ namespace LanroRen
                 string nodeText = avTreeNode.GetNodeTextWithoutDescription();
 
                 bool propertyMatch = false;
+                // Only the node a Find Next takes is the last one visited, so a name set for a
+                // node walked past is cleared here.
+                m_matchingPropertyName = "";
                 // Property names are searched only when the option is on and the first reference
                 // is a custom node.
                 if (includePropertiesCheckBox.Checked &&
