@@ -282,26 +282,26 @@ namespace LanroRen
                         hkBaseNode node = avTreeNode.refMaker.QuickDeref(0);
                         // With the invalid-only option on, a node passes only if it reports itself
                         // invalid through hkIValidCLI; a node that doesn't implement it fails.
-                        bool onlyCheckInvalid = invalidNodesOnlyCheckBox.Checked && (node is hkIValidCLI) && !(node as hkIValidCLI).ValidCLI;
+                        bool passesInvalidTest = invalidNodesOnlyCheckBox.Checked && (node is hkIValidCLI) && !(node as hkIValidCLI).ValidCLI;
                         // With the option off, the invalid test passes every node.
                         if (!invalidNodesOnlyCheckBox.Checked)
-                            onlyCheckInvalid = true;
+                            passesInvalidTest = true;
 
                         // Notes follow the same rule: with the option on, a node passes only if
                         // its notes pop up automatically; with it off, every node passes.
-                        bool isNode = nodesWithNotesCheckBox.Checked && (node != null) && node.NotesPopUpAutomatically;
+                        bool passesNotesTest = nodesWithNotesCheckBox.Checked && (node != null) && node.NotesPopUpAutomatically;
 
                         // The node's class type string must be one of the Tag strings of the
                         // checked type nodes.
                         bool typesToFindContainsCurrentType = (node != null) && nodeTypes.Contains(node.ClassTypeString);
                         if (!nodesWithNotesCheckBox.Checked)
-                            isNode = true;
+                            passesNotesTest = true;
 
                         if (typesToFindContainsCurrentType)
                         {
-                            if (onlyCheckInvalid)
+                            if (passesInvalidTest)
                             {
-                                if (isNode)
+                                if (passesNotesTest)
                                 {
                                     // Worked example: with placeToSearchFrom at 4 and matches
                                     // numbered 4 and 9, the first is skipped and 9 is taken, which
@@ -470,9 +470,9 @@ namespace LanroRen
             hkAvTreeView avTreeView = m_av.GetCurrentTreeView();
             // -1 switches FindInTreeViewMultipleWildcard to collect-all mode; the variable is not
             // read afterward.
-            int dum = -1;
+            int placeToSearchFrom = -1;
 
-            FindInTreeViewMultipleWildcard(nodesToSearch, ref dum, wildcard, nodeTypes, foundNodes);
+            FindInTreeViewMultipleWildcard(nodesToSearch, ref placeToSearchFrom, wildcard, nodeTypes, foundNodes);
 
             hkDataStore.FindResults.AddHeader("Search for \"" + wildcard.ToString() + "\".");
             int nodesFound = 0;
@@ -643,15 +643,15 @@ namespace LanroRen
 
         /// <summary>
         /// Returns true only when both lists have the same length and hold the same entries,
-        /// compared with != at each index; the local named different holds that result. Example:
-        /// [A, B] and [A, B] give true, while [A, B] and [A], or [A, B] and [B, A], give false.
+        /// compared with != at each index. Example: [A, B] and [A, B] give true, while [A, B] and
+        /// [A], or [A, B] and [B, A], give false.
         /// </summary>
         private bool CompareLists(List<hkBaseNode> list1, List<hkBaseNode> list2)
         {
-            bool different = true;
+            bool same = true;
             if (list1.Count != list2.Count)
             {
-                different = false;
+                same = false;
             }
             else
             {
@@ -659,12 +659,12 @@ namespace LanroRen
                 {
                     if (list1[i] != list2[i])
                     {
-                        different = false;
+                        same = false;
                         break;
                     }
                 }
             }
-            return different;
+            return same;
         }
 
 
@@ -679,22 +679,22 @@ namespace LanroRen
             CurrentlySelecting = true;
 
             List<hkBaseNode> references = new List<hkBaseNode>();
-            List<AssetViewerTreeNode> termporaryNodes = new List<AssetViewerTreeNode>();
+            List<AssetViewerTreeNode> avTreeNodes = new List<AssetViewerTreeNode>();
             
             // get nodes and associated references
-            GenerateRefMakerOnlyLists(references, termporaryNodes);
+            GenerateRefMakerOnlyLists(references, avTreeNodes);
 
             // if we didn't click "Find All" to get nodes and references, then do the search now.
-            if (termporaryNodes.Count == 0)
+            if (avTreeNodes.Count == 0)
             {
                 // Runs a Select search that fills m_nodesFound, then rebuilds the lists from it.
                 StartSearch(SearchType.select);
-                GenerateRefMakerOnlyLists(references, termporaryNodes);
+                GenerateRefMakerOnlyLists(references, avTreeNodes);
             }
 
             // If neither the kept matches nor the new search gave a referenced item, nothing is
             // selected or added to undo.
-            if (termporaryNodes.Count > 0)
+            if (avTreeNodes.Count > 0)
             {
                 hkAvTreeView avTreeView = m_av.GetCurrentTreeView();
                 List<hkBaseNode> selectList = new List<hkBaseNode>();
@@ -715,7 +715,7 @@ namespace LanroRen
                 // parent list on.
                 bool comparesEqual = true;
                 int firstRun = 0;
-                foreach (AssetViewerTreeNode avNode in termporaryNodes)
+                foreach (AssetViewerTreeNode avNode in avTreeNodes)
                 {
                     // Each later node's parent list is compared with the one before it, and the
                     // first difference stops the loop. Example: three matches with parent lists P,
@@ -806,8 +806,8 @@ namespace LanroRen
         /// </summary>
         private void limitFindExpandCollapseButton_Click(object sender, EventArgs e)
         {
-            CustomControls.hkCollapsePanel bt = sender as CustomControls.hkCollapsePanel;
-            if (bt.Collapsed)
+            CustomControls.hkCollapsePanel panel = sender as CustomControls.hkCollapsePanel;
+            if (panel.Collapsed)
             {
                 this.Size = new System.Drawing.Size(this.Size.Width, this.limitFindCollapsePanel.FormCollapsedHeight);
                 m_collapsed = true;
