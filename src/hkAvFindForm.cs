@@ -124,7 +124,7 @@ namespace LanroRen
                  (m_savedFormLocation.Y != 0))
             {
                 this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-                this.Location      = new System.Drawing.Point(m_savedFormLocation.X, m_savedFormLocation.Y);
+                this.Location      = m_savedFormLocation;
             }
 
             // The flags are created once, by the first form built, with one entry per node at any
@@ -360,8 +360,6 @@ namespace LanroRen
             if ((userText == "") && (searchType == SearchType.findNext))
                 return -1;
 
-            if (userText == "" && searchType == SearchType.findAll)
-                userText = "";
             // add wildcards if there currently are none and the user doesn't want to match only a whole word
             if (!userText.Contains("*") && !userText.Contains("?") && !matchWholeWordCheckBox.Checked)
             {
@@ -478,7 +476,6 @@ namespace LanroRen
             int nodesFound = 0;
             foreach (AssetViewerTreeNode node in foundNodes)
             {
-                AssetViewerTreeNode avTreeNode = node;
                 nodesFound++;
                 if (!avTreeView.SelectedNodes.Contains(node)) // don't add the selected node(s) if they're in here, or we'll get bad drawing
                 {
@@ -487,7 +484,7 @@ namespace LanroRen
                 // Every match goes into m_nodesFound, already-selected ones included, so a
                 // following Select covers them too.
                 m_nodesFound.Add(node);
-                hkDataStore.FindResults.AddMessage(node.GetNodeTextWithoutDescription(), FindResultsClickCallback, avTreeNode);
+                hkDataStore.FindResults.AddMessage(node.GetNodeTextWithoutDescription(), FindResultsClickCallback, node);
                 
                 hkAssetViewer.ExpandParents(node);
                 
@@ -880,8 +877,7 @@ namespace LanroRen
 
             // The type flags and panel state are not written here; they are stored whenever they
             // change.
-            Point p = this.Location;
-            m_savedFormLocation     = new System.Drawing.Point(p.X, this.Location.Y);
+            m_savedFormLocation     = this.Location;
 
             // The form disposes itself through the viewer's reference and then clears it, so the
             // viewer must hold this instance in AvFindForm when it closes.
