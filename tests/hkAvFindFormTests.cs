@@ -9,7 +9,7 @@ using static LanroRen.Harness;
 namespace LanroRen
 {
     /// <summary>
-    /// One test per job of the Find/Select dialog, then the rules the jobs rest on.
+    /// One test per use of the Find/Select dialog, then the rules those uses rest on.
     /// </summary>
     public static class hkAvFindFormTests
     {
@@ -107,9 +107,9 @@ namespace LanroRen
             throw new Exception("no type " + text);
         }
 
-        // ---- one test per job ----
+        // ---- one test per use ----
 
-        public static void Job1_CtrlFOpensTheDialogAndAReopenedOneKeepsTheSettings()
+        public static void CtrlFOpensTheDialogAndAReopenedOneKeepsTheSettings()
         {
             hkAvFindForm form = Open();
             Equal("Find-Select", form.Text, "title");
@@ -136,7 +136,7 @@ namespace LanroRen
             Equal(new Point(300, 200), form.Location, "place");
         }
 
-        public static void Job2_FindAllListsHighlightsAndExpandsTheMatches()
+        public static void FindAllListsHighlightsAndExpandsTheMatches()
         {
             hkAvFindForm form = Open();
             Equal("Run,RunBlend,RunFast,RunSlow,IdleToRun", FindAll(form, "run"), "results");
@@ -150,7 +150,7 @@ namespace LanroRen
             Equal("5 Nodes found", Get<Label>(form, "foundLabel").Text, "label");
         }
 
-        public static void Job3_FindNextGoesToTheNextMatchAndSelectsIt()
+        public static void FindNextGoesToTheNextMatchAndSelectsIt()
         {
             hkAvFindForm form = Open();
             Get<TextBox>(form, "findTextBox").Text = "run";
@@ -171,7 +171,7 @@ namespace LanroRen
             Equal("RunFast", Nodes(Viewer.GetCurrentTreeView().FoundNodes), "blank text changed the tree");
         }
 
-        public static void Job4_SelectMakesTheMatchesTheSelection()
+        public static void SelectMakesTheMatchesTheSelection()
         {
             hkAvFindForm form = Open();
             FindAll(form, "run");
@@ -186,7 +186,7 @@ namespace LanroRen
             Equal("Run", Selected(), "Enter after Find Next");
         }
 
-        public static void Job5_ClickingAResultsLineSelectsThatItem()
+        public static void ClickingAResultsLineSelectsThatItem()
         {
             hkAvFindForm form = Open();
             FindAll(form, "run");
@@ -200,7 +200,7 @@ namespace LanroRen
             Equal(hkAvTreeView.SelectedColor, Node("RunFast").BackColor, "selected colour");
         }
 
-        public static void Job6_TheScopeLimitsTheSearch()
+        public static void TheScopeLimitsTheSearch()
         {
             hkAvFindForm form = Open();
             Equal("IdleClip [+]", FindAll(form, "clip"), "Current Character");
@@ -220,7 +220,7 @@ namespace LanroRen
             Equal("VillainBehavior,Patrol,IdleClip [+],WalkClip", FindAll(form, "*"), "Current Character after the click");
         }
 
-        public static void Job7_MatchCaseWholeWordAndWildcards()
+        public static void MatchCaseWholeWordAndWildcards()
         {
             hkAvFindForm form = Open();
             Scope(form, "All");
@@ -233,7 +233,7 @@ namespace LanroRen
             Equal("RunFast,RunSlow", FindAll(form, "Run????"), "? typed");
         }
 
-        public static void Job8_InvalidAndNotesFilters()
+        public static void InvalidAndNotesFilters()
         {
             hkAvFindForm form = Open();
             Tick(form, "invalidNodesOnlyCheckBox", true);
@@ -247,7 +247,7 @@ namespace LanroRen
             Equal("Run", FindAll(form, "run"), "active notes only, past an item whose reference is null");
         }
 
-        public static void Job9_IncludePropertiesFindsAParameterAndFindNextNamesIt()
+        public static void IncludePropertiesFindsAParameterAndFindNextNamesIt()
         {
             List<string> sent = new List<string>();
             hkMessagePump.Register("DataGridViewSelectProperty", delegate(object sender, object[] args) { sent.Add((string)args[0]); });
@@ -260,7 +260,7 @@ namespace LanroRen
             Equal("runWeight", string.Join(",", sent), "property sent");
         }
 
-        public static void Job10_TypeFilterAndItsPanel()
+        public static void TypeFilterAndItsPanel()
         {
             hkAvFindForm form = Open();
             TypeNode(form, "States").Checked = false;
@@ -280,7 +280,7 @@ namespace LanroRen
             Equal(290, form.Height, "collapsed form");
         }
 
-        public static void Job11_EscapeClosesAndF1OpensTheHelpWhileOpen()
+        public static void EscapeClosesAndF1OpensTheHelpWhileOpen()
         {
             string help = Path.Combine(Path.GetTempPath(), "hkAvFindHelp" + Guid.NewGuid().ToString("N"));
             hkLayoutManager.HelpNamespace = help;
@@ -299,7 +299,7 @@ namespace LanroRen
             Check(Get<CheckBox>(Open(), "matchWholeWordCheckBox").Checked, "settings not saved on Escape");
         }
 
-        // ---- rules the jobs rest on ----
+        // ---- rules the uses rest on ----
 
         public static void Rule_WildcardAddsStarsOnlyWithoutWildcardsOrWholeWord()
         {
