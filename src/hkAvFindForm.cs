@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Drawing;
 using System.Text.RegularExpressions;
 
 namespace LanroRen
